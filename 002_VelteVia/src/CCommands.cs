@@ -2,7 +2,6 @@ using System;
 using System.Net.Sockets;
 using System.IO.Ports;
 using System.Collections.Generic;
-using HGTimeDev;
 
 namespace VelteVia
 {
