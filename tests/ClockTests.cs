@@ -1,3 +1,7 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Xunit;
 
 namespace VelteVia.Tests
@@ -32,6 +36,26 @@ namespace VelteVia.Tests
             CUDP.ResultCode Result = F.Commands.GetTime(F.IPAddress, F.Port + 5, true, 300, 1, ref h, ref m, ref s);
             Assert.Equal(CUDP.ResultCode._RES_TIMEOUT, Result);
             Assert.Equal(new[] { 7, 7, 7 }, new[] { h, m, s });
+        }
+
+        [Fact]
+        public void ReplyReachesItsCommandWhileAnotherInstanceStartsAndSends()
+        {
+            int h = 0, m = 0, s = 0;
+            CUDP.ResultCode Pending = CUDP.ResultCode._RES_NOT_READY;
+            CCommands First = new CCommands(F.Port + 7);
+            using (UdpClient Device = new UdpClient(new IPEndPoint(IPAddress.Loopback, F.Port + 6)))
+            {
+                Thread Waiting = new Thread(() => { int a = 0, b = 0, c = 0; Pending = First.GetTime(F.IPAddress, F.Port + 6, true, 3000, 0, ref a, ref b, ref c); });
+                Waiting.Start();
+                IPEndPoint From = null;
+                byte[] Reply = Device.Receive(ref From).Concat(new byte[] { 0x10, 0x15, 0x00 }).ToArray();
+                CCommands Second = new CCommands(F.Port + 8);
+                Assert.Equal(CUDP.ResultCode._RES_OK, Second.GetTime(F.IPAddress, F.Port, true, 1000, 1, ref h, ref m, ref s));
+                Device.Send(Reply, Reply.Length, new IPEndPoint(IPAddress.Loopback, F.Port + 7));
+                Waiting.Join();
+            }
+            Assert.Equal(CUDP.ResultCode._RES_OK, Pending);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -70,6 +71,7 @@ namespace VelteVia.Tests
             F.Terminal.HoldCard(123);
             Ask(CUDP.ServerModeCommand._CMD_GET_CARD_ID, 0xFFFFFFFF, "", "not authorized");
             Ask(CUDP.ServerModeCommand._CMD_VERIFY_PASSWORD, 1, "2", "not authorized");
+            Ask(CUDP.ServerModeCommand._CMD_VERIFY_PASSWORD, 1, "", "not authorized");
             F.Terminal.HoldCard(25775612560);
             Ask(CUDP.ServerModeCommand._CMD_VERIFY_CARD, 2, "", "not authorized");
             Ask(CUDP.ServerModeCommand._CMD_GET_USER_DATA, 2, "", "not authorized");
@@ -78,6 +80,20 @@ namespace VelteVia.Tests
             F.Terminal.ServerModeRequest(CUDP.ServerModeCommand._CMD_VERIFY_MINUTIAE, 0xFFFFFFFF, "");
             for (int i = 0; i < 50 && !F.Field<RichTextBox>("rtbServerMode").Text.Contains("Invalid"); i++) Thread.Sleep(100);
             Assert.Contains("_CMD_VERIFY_MINUTIAE Invalid Minutiae Length (0 bytes)", F.Field<RichTextBox>("rtbServerMode").Text);
+        }
+
+        [Fact]
+        public void RequestWithoutIDGivesNoPersonnelID()
+        {
+            List<ulong?> IDs = new List<ulong?>();
+            Terminal Device = new Terminal(1980, F.IPAddress);
+            Device.Start();
+            new CCommands(1979, null, (Data, Type, ID, Command, IP) => { lock (IDs) IDs.Add(ID); });
+            Device.ServerModeRequest(CUDP.ServerModeCommand._CMD_GET_CARD_ID, 0xFFFFFFFF, "");
+            Device.ServerModeRequest(CUDP.ServerModeCommand._CMD_GET_USER_DATA, 1, "");
+            for (int i = 0; i < 50 && IDs.Count < 2; i++) Thread.Sleep(100);
+            Device.Stop();
+            Assert.Equal(new ulong?[] { null, 1 }, IDs.OrderBy(ID => ID));
         }
     }
 }

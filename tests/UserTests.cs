@@ -31,7 +31,7 @@ namespace VelteVia.Tests
         public void UsersAreAddedReadListedAndDeleted()
         {
             clsUserInfo Ali = new clsUserInfo { PersonnelID = 1, FPID = 1, RFID = 25775612560, Name = "علی", IsAdmin = true, Relay1 = true, Password = Encoding.ASCII.GetBytes("1"), AuthenticationMode = CUDP.AuthenticationMode._AT_CoFPoPW };
-            clsUserInfo Reza = new clsUserInfo { PersonnelID = 2, FPID = 2, RFID = 7, Name = "رضا", Relay2 = true, InActive = true, Password = Encoding.ASCII.GetBytes("0912"), AuthenticationMode = CUDP.AuthenticationMode._AT_CaFPaPW };
+            clsUserInfo Reza = new clsUserInfo { PersonnelID = 2, FPID = 2, RFID = 7, Name = "رضا B2", Relay2 = true, InActive = true, Password = Encoding.ASCII.GetBytes("0912"), AuthenticationMode = CUDP.AuthenticationMode._AT_CaFPaPW };
             F.Commands.DeleteAllUsersData(F.IPAddress, F.Port, true, 1000, 1);
             foreach (clsUserInfo User in new[] { Ali, Reza })
             {

@@ -2398,7 +2398,7 @@ namespace SyrilinTest
                 {
                     ok = true;
                     byte[] pa = new byte[10];
-                    if (Data.Length > pa.Length) ok = false;
+                    if (Data.Length > pa.Length || Data.Length != txtSM_Password.Text.Length) ok = false;
                     for (int i = 0; i < Data.Length && i < pa.Length; i++)
                     {
                         pa[i] = Data[i];
@@ -2416,7 +2416,7 @@ namespace SyrilinTest
             {
                 if (Data.Length > 0)
                 {
-                    AppendServerModeTextBox(DeviceIP + ": " + command.ToString() + " Minutiae Data (" + Data.Length + " bytes) = 0x" + Convert.ToString(Data[0], 16) + ",0x" + Convert.ToString(Data[0], 16) + ",0x" + Convert.ToString(Data[0], 16) + ",0x" + Convert.ToString(Data[0], 16) + " ... ,0x" + Convert.ToString(Data[Data.Length - 1], 16));
+                    AppendServerModeTextBox(DeviceIP + ": " + command.ToString() + " Minutiae Data (" + Data.Length + " bytes) = 0x" + Convert.ToString(Data[0], 16) + ",0x" + Convert.ToString(Data[1], 16) + ",0x" + Convert.ToString(Data[2], 16) + ",0x" + Convert.ToString(Data[3], 16) + " ... ,0x" + Convert.ToString(Data[Data.Length - 1], 16));
 
                     info = new VelteVia.clsUserInfo();
                     info.PersonnelID = Convert.ToInt64(txtSM_UserID.Text);
@@ -2949,7 +2949,7 @@ namespace SyrilinTest
         {
             byte[] read = new byte[50];
             int i;
-            for (i = 0; i < 11; i++)
+            for (i = 0; i < 11 && i < textBox1.Text.Length; i++)
                 read[i] = Convert.ToByte(textBox1.Text.ToCharArray()[i]);
             VelteVia.CUDP.ResultCode res = Commander.SendSerialNo(read, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
             MessageBox.Show(res.ToString());
@@ -3016,26 +3016,33 @@ namespace SyrilinTest
             VelteVia.CUDP.ResultCode res;
 
             byte checksum = 0;
-            for (i = 0; readcount > 0; i++)
+            try
             {
-                for (int j = 0; j < fBuffer.Length; j++)
-                    fBuffer[j] = 0xFF;
-                readcount = reader.Read(fBuffer, 0, fBytesperBlock);
-                res = Commander.FirmwareUpdate(fBuffer, fCounter, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
-                while (res != VelteVia.CUDP.ResultCode._RES_OK)
+                for (i = 0; readcount > 0; i++)
+                {
+                    for (int j = 0; j < fBuffer.Length; j++)
+                        fBuffer[j] = 0xFF;
+                    readcount = reader.Read(fBuffer, 0, fBytesperBlock);
                     res = Commander.FirmwareUpdate(fBuffer, fCounter, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
-                for (int j = 0; j < fBuffer.Length; j++)
-                    checksum ^= fBuffer[j];
+                    while (res != VelteVia.CUDP.ResultCode._RES_OK)
+                        res = Commander.FirmwareUpdate(fBuffer, fCounter, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
+                    for (int j = 0; j < fBuffer.Length; j++)
+                        checksum ^= fBuffer[j];
 
-                fCounter += fBytesperBlock;
-                if (progressBar1.Value < 100)
-                    progressBar1.Value = (int)((fCounter * 100) / totalLength);
-                richTextBox3.Text = uploadLog;
-                richTextBox3.AppendText(fCounter.ToString() + " bytes / " + totalLength.ToString() + "\n");
-                this.Refresh();
+                    fCounter += fBytesperBlock;
+                    if (progressBar1.Value < 100)
+                        progressBar1.Value = (int)Math.Min(100, ((fCounter - 0x8000) * 100) / totalLength);
+                    richTextBox3.Text = uploadLog;
+                    richTextBox3.AppendText(fCounter.ToString() + " bytes / " + totalLength.ToString() + "\n");
+                    this.Refresh();
+                }
             }
-            reader.Close();
-            fileStream.Close();
+            finally
+            {
+                reader.Close();
+                fileStream.Close();
+                udpc.Close();
+            }
             
             res = Commander.SendFirmwareValidation(checksum, fCounter, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
             while (res != VelteVia.CUDP.ResultCode._RES_OK)

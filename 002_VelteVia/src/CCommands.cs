@@ -13,11 +13,11 @@ namespace VelteVia
         /// </summary>
         private const int MaxConcurentTasks = 10000;
         /// <summary>
-        /// Last counter handed out by GetNewCommandCounter. Because it starts at 0 and is
-        /// incremented before use, the first command gets slot 1, and slot 0 is only used after a
-        /// wrap.
+        /// Last counter handed out by GetNewCommandCounter. Shared by every CCommands instance, as
+        /// the slots are. Because it starts at 0 and is incremented before use, the first command
+        /// gets slot 1, and slot 0 is only used after a wrap.
         /// </summary>
-        public int CC = 0;
+        public static int CC = 0;
         
         /// <summary>
         /// Copied into each command object when the command is created. Changing it affects only
@@ -47,9 +47,10 @@ namespace VelteVia
         public bool is_initialized = false;
 
         /// <summary>
-        /// Fills the command slots before starting the listener. Any code that reads a slot by
-        /// counter therefore never finds null, even for counters not yet used. The event handlers
-        /// are optional and are passed straight to the listener.
+        /// Fills the empty command slots before starting the listener. Any code that reads a slot
+        /// by counter therefore never finds null, even for counters not yet used, and commands of
+        /// another instance keep their slots. The event handlers are optional and are passed
+        /// straight to the listener.
         /// </summary>
         public CCommands( int IncomingPort,
                           UDPReceiver.OnlineEventHandler OEH= null,
@@ -62,14 +63,14 @@ namespace VelteVia
         }
 
         /// <summary>
-        /// Fills all MaxConcurentTasks + 1 slots, indices 0 to 10000 inclusive. That is why the
-        /// loop uses &lt;= and not &lt;.
+        /// Fills the empty ones of all MaxConcurentTasks + 1 slots, indices 0 to 10000 inclusive.
+        /// That is why the loop uses &lt;= and not &lt;.
         /// </summary>
         private void InitializeUDPCommandArray()
         {
             for (int i = 0; i <= MaxConcurentTasks; i++)
             {
-                UDPCommandArray[i] = new CUDP();
+                if (UDPCommandArray[i] == null) UDPCommandArray[i] = new CUDP();
             }
         }
 

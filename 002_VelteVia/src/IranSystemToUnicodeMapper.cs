@@ -29,10 +29,10 @@ namespace VelteVia
             }
             for (int i = 0; i < len; i++)
             {
-                // The first char always starts a word; the last ends one unless the string has
-                // only one char.
+                // The first char always starts a word and the last ends one; a single char does
+                // both.
                 if (i == 0) IsStartOfWord[i] = true;
-                else if (i == len - 1) IsEndOfWord[i] = true;
+                if (i == len - 1) IsEndOfWord[i] = true;
                 // Letters that never join forward, plus digits, spaces and marks, make the next
                 // char start a word.
                 if (i < len - 1)
@@ -60,10 +60,10 @@ namespace VelteVia
                 }
                 catch
                 {
-                    // Unmapped chars below 130 are written at their own index, not the reversed
-                    // one; chars of 130 or above stay zero.
+                    // Unmapped chars below 130 are written as they are, at the reversed index too;
+                    // chars of 130 or above stay zero.
                     if (UnicodeString[i] < 130)
-                        bytearr[i] = (byte)UnicodeString[i];
+                        bytearr[len - 1 - i] = (byte)UnicodeString[i];
                 }
             }
             return bytearr;
@@ -75,12 +75,15 @@ namespace VelteVia
         public static string GetUnicodeString(byte[] IranSystemBA)
         {
             string UnicodeString = "";
-            // An unknown byte stops the loop, and the chars decoded so far are returned.
+            // A byte that is not in the table is the char of the same code, as
+            // GetIranSystemByteArray writes an unmapped char.
             try
             {
                 for (int i = 0; i < IranSystemBA.Length; i++)
                 {
-                    UnicodeString = IransystemToUnicode[IranSystemBA[i]] + UnicodeString;
+                    char c;
+                    if (!IransystemToUnicode.TryGetValue(IranSystemBA[i], out c)) c = (char)IranSystemBA[i];
+                    UnicodeString = c + UnicodeString;
                 }
             }
             catch { }

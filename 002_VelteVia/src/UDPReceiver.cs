@@ -109,7 +109,14 @@ namespace VelteVia
                 ThreadStart start = delegate
                 {
                     IPEndPoint remoteSender = new IPEndPoint(IPAddress.Any, ReceivePort);
-                    Byte[] RecvData = Client.EndReceive(res, ref remoteSender);
+                    Byte[] RecvData = null;
+                    try
+                    {
+                        RecvData = Client.EndReceive(res, ref remoteSender);
+                    }
+                    catch (SocketException)
+                    {
+                    }
                     Client.BeginReceive(new AsyncCallback(UDPDataReceived), null); //再度kick off非同步程序呼叫操作
 
                     Thread.CurrentThread.IsBackground = true;
@@ -165,7 +172,7 @@ namespace VelteVia
                 PersonnelID *= 256; PersonnelID += Data[20 + index++];
                 PersonnelID *= 256; PersonnelID += Data[20 + index++];
 
-                if (PersonnelID == 0xFFFFFFFFFF) PersonnelID = null;
+                if (PersonnelID == 0xFFFFFFFF) PersonnelID = null;
 
                 Byte[] ByteArray = new Byte[Data.Length - 20 - index];
                 for (int i = 0; i < (Data.Length - 20 - index); i++) ByteArray[i] = Data[i + 20 + index];

@@ -435,8 +435,7 @@ namespace StandIn
         /// </summary>
         private static string Text(IEnumerable<byte> Bytes)
         {
-            byte[] Data = Bytes.ToArray();
-            return Data.Any(Byte => Byte >= 0x80) ? IranSystemToUnicodeMapper.GetUnicodeString(Data) : Encoding.ASCII.GetString(Data);
+            return IranSystemToUnicodeMapper.GetUnicodeString(Bytes.ToArray());
         }
 
         /// <summary>
