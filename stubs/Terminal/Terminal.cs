@@ -1,5 +1,5 @@
 // Stand-in for the time-attendance terminal, not the device: it answers the frames of the SDK (laid
-// out at the top of 002_VelteVia/src/CUDP.cs) from state it holds in memory, and prints what the
+// out at the top of VelteVia/CUDP.cs) from state it holds in memory, and prints what the
 // terminal would show on its screen.
 using System;
 using System.Collections.Generic;
