@@ -17,66 +17,12 @@ namespace VelteVia
 
         #region Online Data Events
         public delegate void OnlineEventHandler(string Data, string DeviceIP);
-        private OnlineEventHandler e;
-        public event OnlineEventHandler OnlineDataReceived
-        {
-            add
-            {
-                OnlineEventHandler handler = e;
-                OnlineEventHandler handler2;
-                do
-                {
-                    handler2 = handler;
-                    OnlineEventHandler value2 = (OnlineEventHandler)Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<OnlineEventHandler>(ref e, value2, handler2);
-                }
-                while (handler != handler2);
-            }
-            remove
-            {
-                OnlineEventHandler handler = e;
-                OnlineEventHandler handler2;
-                do
-                {
-                    handler2 = handler;
-                    OnlineEventHandler value2 = (OnlineEventHandler)Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<OnlineEventHandler>(ref e, value2, handler2);
-                }
-                while (handler != handler2);
-            }
-        }
+        public event OnlineEventHandler OnlineDataReceived;
         #endregion
 
         #region Server Mode Data Events
         public delegate void ServerModeEventHandler(byte[] Data, CUDP.ServerModeDataType DataType, ulong? PersonnelID, CUDP.ServerModeCommand command, string DeviceIP);
-        private ServerModeEventHandler f;
-        public event ServerModeEventHandler ServerModeDataReceived
-        {
-            add
-            {
-                ServerModeEventHandler handler = f;
-                ServerModeEventHandler handler2;
-                do
-                {
-                    handler2 = handler;
-                    ServerModeEventHandler value2 = (ServerModeEventHandler)Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<ServerModeEventHandler>(ref f, value2, handler2);
-                }
-                while (handler != handler2);
-            }
-            remove
-            {
-                ServerModeEventHandler handler = f;
-                ServerModeEventHandler handler2;
-                do
-                {
-                    handler2 = handler;
-                    ServerModeEventHandler value2 = (ServerModeEventHandler)Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<ServerModeEventHandler>(ref f, value2, handler2);
-                }
-                while (handler != handler2);
-            }
-        }
+        public event ServerModeEventHandler ServerModeDataReceived;
 
         #endregion
         /// <summary>
@@ -91,8 +37,8 @@ namespace VelteVia
                 ReceivePort = ListenPort;
                 Client = new UdpClient(ReceivePort);
                 Client.BeginReceive(new AsyncCallback(UDPDataReceived), null);
-                this.e = OEH;
-                this.f = SMEH;
+                OnlineDataReceived = OEH;
+                ServerModeDataReceived = SMEH;
 
                 return true;
             }
@@ -126,7 +72,7 @@ namespace VelteVia
                         //收到Client的資料
                         ushort CommandID = (ushort)(RecvData[12] * 256 + RecvData[13]);
 
-                        if (!ProcessOnlilneData(RecvData, remoteSender.Address.ToString()))//先檢查是否為Online data
+                        if (!ProcessOnlineData(RecvData, remoteSender.Address.ToString()))//先檢查是否為Online data
                         {
                             if (!ProcessServerModeCommand(RecvData, remoteSender.Address.ToString()))
                             {
@@ -177,15 +123,15 @@ namespace VelteVia
                 Byte[] ByteArray = new Byte[Data.Length - 20 - index];
                 for (int i = 0; i < (Data.Length - 20 - index); i++) ByteArray[i] = Data[i + 20 + index];
 
-                if (f != null)
-                    f.BeginInvoke(ByteArray, (CUDP.ServerModeDataType)DataType, PersonnelID, command, device_ip, null, null);
+                if (ServerModeDataReceived != null)
+                    ServerModeDataReceived.BeginInvoke(ByteArray, (CUDP.ServerModeDataType)DataType, PersonnelID, command, device_ip, null, null);
 
                 return true;
             }
             else return false;
         }
 
-        public bool ProcessOnlilneData(Byte[] Data, string device_ip)
+        public bool ProcessOnlineData(Byte[] Data, string device_ip)
         {
             Byte[] DataArray = new Byte[20];
             //檢查是否是線上資料
@@ -195,8 +141,8 @@ namespace VelteVia
             {
                 for (int i = 0; i < Data.Length - 20 && i < DataArray.Length; i++) DataArray[i] = Data[i + 20];
 
-                if (e != null)
-                    e.BeginInvoke(CUDP.ConvertOnlineDate(DataArray, device_ip), device_ip, null, null);
+                if (OnlineDataReceived != null)
+                    OnlineDataReceived.BeginInvoke(CUDP.ConvertOnlineDate(DataArray, device_ip), device_ip, null, null);
                 return true;
             }
             else
