@@ -9,9 +9,9 @@ namespace VelteVia
     {
         /// <summary>
         /// Highest value the command counter reaches before it wraps to 0. UDPCommandArray is sized
-        /// one larger than this, so the two must be changed together.
+        /// one larger than this, from this value.
         /// </summary>
-        private const int MaxConcurentTasks = 10000;
+        private const int MaxConcurrentTasks = 10000;
         /// <summary>
         /// Last counter handed out by GetNewCommandCounter. Shared by every CCommands instance, as
         /// the slots are. Because it starts at 0 and is incremented before use, the first command
@@ -32,10 +32,10 @@ namespace VelteVia
         private static object CCLock = new object();
         
         /// <summary>
-        /// Shared by every CCommands instance. It has MaxConcurentTasks + 1 slots, so every counter
+        /// Shared by every CCommands instance. It has MaxConcurrentTasks + 1 slots, so every counter
         /// value from 0 to 10000 indexes a valid slot.
         /// </summary>
-        public static CUDP[] UDPCommandArray = new CUDP[10001];
+        public static CUDP[] UDPCommandArray = new CUDP[MaxConcurrentTasks + 1];
 
         //UDP Listen
         UDPReceiver UDPReceiver1 = new UDPReceiver();
@@ -63,19 +63,19 @@ namespace VelteVia
         }
 
         /// <summary>
-        /// Fills the empty ones of all MaxConcurentTasks + 1 slots, indices 0 to 10000 inclusive.
+        /// Fills the empty ones of all MaxConcurrentTasks + 1 slots, indices 0 to 10000 inclusive.
         /// That is why the loop uses &lt;= and not &lt;.
         /// </summary>
         private void InitializeUDPCommandArray()
         {
-            for (int i = 0; i <= MaxConcurentTasks; i++)
+            for (int i = 0; i <= MaxConcurrentTasks; i++)
             {
                 if (UDPCommandArray[i] == null) UDPCommandArray[i] = new CUDP();
             }
         }
 
         /// <summary>
-        /// Returns the next slot index in the range 0 to MaxConcurentTasks. The sequence runs 1, 2,
+        /// Returns the next slot index in the range 0 to MaxConcurrentTasks. The sequence runs 1, 2,
         /// ..., 10000, 0, 1, ..., so a slot is handed out again after 10001 calls.
         /// </summary>
         private int GetNewCommandCounter()
@@ -83,10 +83,10 @@ namespace VelteVia
             lock (CCLock)
             {
                 CC++;
-                // Wraps back to 0 after MaxConcurentTasks. For example, if CC was 10000 it becomes
+                // Wraps back to 0 after MaxConcurrentTasks. For example, if CC was 10000 it becomes
                 // 10001 here and is reset to 0, so this method never returns an index outside the
                 // array.
-                if (CC > MaxConcurentTasks) CC = 0;
+                if (CC > MaxConcurrentTasks) CC = 0;
                 // Returned while still inside the lock, so the caller gets exactly the value this
                 // call produced and not one changed by another thread.
                 return CC;

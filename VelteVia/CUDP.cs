@@ -167,7 +167,7 @@ namespace VelteVia
         /// Turns a 20-byte record into ID="..." Time="HH:mm:ss" Date="yyyy/MM/dd" EntryType="hex"
         /// ReaderType="hex" IP="...".
         /// </summary>
-        public static string ConvertOnlineDate(byte[] Record, string DeviceIP)
+        public static string ConvertOnlineData(byte[] Record, string DeviceIP)
         {
             return "ID=\"" + GetNumber(Record, 0, 4) +
                    "\" Time=\"" + Record[4].ToString("X2") + ":" + Record[5].ToString("X2") + ":" + Record[6].ToString("X2") +
@@ -597,7 +597,7 @@ namespace VelteVia
                 {
                     byte[] Record = new byte[20];
                     Array.Copy(Reply, i, Record, 0, 20);
-                    Records.Add(ConvertOnlineDate(Record, DeviceIP));
+                    Records.Add(ConvertOnlineData(Record, DeviceIP));
                 }
             }
             return Result;

@@ -82,7 +82,7 @@ namespace VelteVia
                 for (int i = 0; i < IranSystemBA.Length; i++)
                 {
                     char c;
-                    if (!IransystemToUnicode.TryGetValue(IranSystemBA[i], out c)) c = (char)IranSystemBA[i];
+                    if (!IranSystemToUnicode.TryGetValue(IranSystemBA[i], out c)) c = (char)IranSystemBA[i];
                     UnicodeString = c + UnicodeString;
                 }
             }
@@ -131,7 +131,7 @@ namespace VelteVia
         /// the glyph choice.
         /// </summary>
         private static Dictionary<byte, char>
-        IransystemToUnicode = new Dictionary<byte, char>() {
+        IranSystemToUnicode = new Dictionary<byte, char>() {
             {0x80, '0'} , {0x81, '1'} , {0x82, '2'} , {0x83, '3'} , {0x84, '4'} , {0x85, '5'} , {0x86, '6'} , {0x87, '7'} , {0x88, '8'} , {0x89, '9'} ,
              {0x8A, '،'} , {0x8B, '-'} , {0x8C, '؟'} , {0x8D, 'آ'} , {0x8E, 'ﺋ'} , {0x8F, 'ء'} , {0x90, 'ا'} , {0x91, 'ا'} , {0x92, 'ب'} , {0x93, 'ب'} , 
              {0x94, 'پ'} , {0x95, 'پ'} , {0x96, 'ت'} , {0x97, 'ت'} , {0x98, 'ث'} , {0x99, 'ث'} , {0x9A, 'ج'} , {0x9B, 'ج'} , {0x9C, 'چ'} , {0x9D, 'چ'} , 

@@ -5,7 +5,7 @@ namespace VelteVia
     /// </summary>
     internal class LogManager
     {
-        public static void WrirteLn(string Message)
+        public static void WriteLn(string Message)
         {
         }
     }

@@ -142,7 +142,7 @@ namespace VelteVia
                 for (int i = 0; i < Data.Length - 20 && i < DataArray.Length; i++) DataArray[i] = Data[i + 20];
 
                 if (OnlineDataReceived != null)
-                    OnlineDataReceived.BeginInvoke(CUDP.ConvertOnlineDate(DataArray, device_ip), device_ip, null, null);
+                    OnlineDataReceived.BeginInvoke(CUDP.ConvertOnlineData(DataArray, device_ip), device_ip, null, null);
                 return true;
             }
             else

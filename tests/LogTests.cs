@@ -88,7 +88,7 @@ namespace VelteVia.Tests
         public void RecordTextHoldsBcdClockAndHexTypes()
         {
             byte[] Record = { 0, 0, 0x30, 0x39, 0x10, 0x15, 0x09, 0x14, 0x11, 0x17, 0xED, 0x10, 0, 0, 0, 0, 0, 0, 0, 0 };
-            string[] Fields = CUDP.ConvertOnlineDate(Record, "127.0.0.1").Split('"');
+            string[] Fields = CUDP.ConvertOnlineData(Record, "127.0.0.1").Split('"');
             Assert.Equal(new[] { "12345", "10:15:09", "2014/11/17", "ED", "10" }, new[] { Fields[1], Fields[3], Fields[5], Fields[7], Fields[9] });
         }
     }

@@ -83,7 +83,7 @@ namespace StandIn
                 Record.AddRange(new byte[] { BCD(Now.Hour), BCD(Now.Minute), BCD(Now.Second), BCD(Now.Year % 100), BCD(Now.Month), BCD(Now.Day), EntryType, ReaderType });
                 while (Record.Count < 20) Record.Add(0);
                 Records.Add(Record.ToArray());
-                Show("Punch: " + CUDP.ConvertOnlineDate(Record.ToArray(), Address.Address.ToString()));
+                Show("Punch: " + CUDP.ConvertOnlineData(Record.ToArray(), Address.Address.ToString()));
                 if (UserMessages.ContainsKey(ID)) Show("Message for " + ID + ": " + UserMessages[ID]);
                 Send(0x8F, Record);
             }
