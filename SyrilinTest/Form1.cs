@@ -2636,13 +2636,13 @@ namespace SyrilinTest
 
         private void button30_Click(object sender, EventArgs e)
         {
-            VelteVia.CUDP.DateType cult = VelteVia.CUDP.DateType.Gregorian;
+            VelteVia.CUDP.DateType dateType = VelteVia.CUDP.DateType.Gregorian;
             byte[] setting;
             VelteVia.CUDP.ResultCode res = Commander.GetSetting(VelteVia.CUDP.SystemVariable.DateTypeValue, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1, out setting);
             if (res == VelteVia.CUDP.ResultCode._RES_OK)
             {
-                cult = (VelteVia.CUDP.DateType)setting[0];
-                MessageBox.Show(res.ToString() + ": " + cult.ToString());
+                dateType = (VelteVia.CUDP.DateType)setting[0];
+                MessageBox.Show(res.ToString() + ": " + dateType.ToString());
             }
             else
                 MessageBox.Show(res.ToString());
@@ -2701,8 +2701,7 @@ namespace SyrilinTest
             info.Name = txtUserName.Text;
             info.Password = System.Text.Encoding.ASCII.GetBytes(txtUserPassword.Text);
             info.AuthenticationMode = (VelteVia.CUDP.AuthenticationMode)Enum.Parse(typeof(VelteVia.CUDP.AuthenticationMode), cmbUserAuthType.SelectedItem.ToString(), true);
-            VelteVia.CUDP.ResultCode res = VelteVia.CUDP.ResultCode._RES_OK;
-            res = Commander.AddUserData(txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1, info);
+            VelteVia.CUDP.ResultCode res = Commander.AddUserData(txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1, info);
             MessageBox.Show(res.ToString());
         }
 
@@ -2755,8 +2754,8 @@ namespace SyrilinTest
         
         private void button27_Click(object sender, EventArgs e)
         {
-            int showType = 2;
-            VelteVia.CUDP.ResultCode res = Commander.ShowMessage(txtMessage.Text, showType, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
+            int timeout = 2;
+            VelteVia.CUDP.ResultCode res = Commander.ShowMessage(txtMessage.Text, timeout, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
             MessageBox.Show(res.ToString());
         }
         
@@ -2768,8 +2767,8 @@ namespace SyrilinTest
         
         private void button36_Click(object sender, EventArgs e)
         {
-            byte level = 5;
-            VelteVia.CUDP.ResultCode res = Commander.ShowDatabaseIcon(level, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
+            byte timeout = 5;
+            VelteVia.CUDP.ResultCode res = Commander.ShowDatabaseIcon(timeout, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
             MessageBox.Show(res.ToString());
         }
         
@@ -2790,8 +2789,8 @@ namespace SyrilinTest
                 DateTime.TryParse(txtDateTo.Text, out DateTo);
             }
             List<string> list;
-            int currpARecord;
-            VelteVia.CUDP.ResultCode res = Commander.GetLogData(chkOnlyUnmarked.Checked, DateFrom, DateTo, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 5000, 1, out list, 0, out currpARecord);
+            int lastDownloadedBlock;
+            VelteVia.CUDP.ResultCode res = Commander.GetLogData(chkOnlyUnmarked.Checked, DateFrom, DateTo, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 5000, 1, out list, 0, out lastDownloadedBlock);
             MessageBox.Show(res.ToString());
 
             richTextBox1.Clear();
@@ -2947,11 +2946,11 @@ namespace SyrilinTest
         
         private void button39_Click(object sender, EventArgs e)
         {
-            byte[] read = new byte[50];
+            byte[] serial = new byte[50];
             int i;
             for (i = 0; i < 11 && i < textBox1.Text.Length; i++)
-                read[i] = Convert.ToByte(textBox1.Text.ToCharArray()[i]);
-            VelteVia.CUDP.ResultCode res = Commander.SendSerialNo(read, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
+                serial[i] = Convert.ToByte(textBox1.Text[i]);
+            VelteVia.CUDP.ResultCode res = Commander.SendSerialNo(serial, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1);
             MessageBox.Show(res.ToString());
         }
         
@@ -3107,7 +3106,7 @@ namespace SyrilinTest
         
         private void timer1_Tick(object sender, EventArgs e)
         {
-            byte lvl = 5;
+            byte timeout = 5;
             int cnt = 0;
             string version = "";
             long records = 0;
@@ -3115,7 +3114,7 @@ namespace SyrilinTest
             DateTime DateTo = DateTime.MaxValue;
 
             VelteVia.CUDP.ResultCode res;
-            res = Commander.ShowDatabaseIcon(lvl, txtIP.Text, Convert.ToInt16(txtPort.Text), false, 2000, 10);
+            res = Commander.ShowDatabaseIcon(timeout, txtIP.Text, Convert.ToInt16(txtPort.Text), false, 2000, 10);
             res = Commander.GetUsersCount(txtIP.Text, Convert.ToInt16(txtPort.Text), false, 2000, 10, ref cnt);
             res = Commander.GetRecordsCount(true, DateFrom, DateTo, txtIP.Text, Convert.ToInt16(txtPort.Text), false, 2000, 10, ref records);
             res = Commander.GetRecordsCount(false, DateFrom, DateTo, txtIP.Text, Convert.ToInt16(txtPort.Text), false, 2000, 10, ref records);
@@ -3201,16 +3200,16 @@ namespace SyrilinTest
 
         private void button53_Click(object sender, EventArgs e)
         {
-            byte[] kh;
+            byte[] setting;
             VelteVia.CUDP.SystemVariable LayoutNo = VelteVia.CUDP.SystemVariable.MifareLayoutPrimary;
 
             if (cmbMifareLayout.Text == "Primary") LayoutNo = VelteVia.CUDP.SystemVariable.MifareLayoutPrimary; else LayoutNo = VelteVia.CUDP.SystemVariable.MifareLayoutSecondary;
 
-            VelteVia.CUDP.ResultCode res = Commander.GetSetting(LayoutNo, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1, out kh);
+            VelteVia.CUDP.ResultCode res = Commander.GetSetting(LayoutNo, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 2000, 1, out setting);
             if (res == VelteVia.CUDP.ResultCode._RES_OK)
             {
                 VelteVia.clsMifareLayout MifareLayout = new VelteVia.clsMifareLayout();
-                MifareLayout.SetFromByteArray(kh);
+                MifareLayout.SetFromByteArray(setting);
 
                 #region Make MifareLayout
 
@@ -3336,8 +3335,8 @@ namespace SyrilinTest
             {
                 VelteVia.CUDP.recovery_start_block = i * 10;
                 VelteVia.CUDP.recovery_end_block = (i + 1) * 10 - 1;
-                int currpARecord;
-                VelteVia.CUDP.ResultCode res = Commander.GetLogData(chkOnlyUnmarked.Checked, DateFrom, DateTo, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 5000, 1, out list, 0, out currpARecord);
+                int lastDownloadedBlock;
+                VelteVia.CUDP.ResultCode res = Commander.GetLogData(chkOnlyUnmarked.Checked, DateFrom, DateTo, txtIP.Text, Convert.ToInt16(txtPort.Text), true, 5000, 1, out list, 0, out lastDownloadedBlock);
                 System.IO.File.WriteAllLines("inout-recovery-" + i.ToString() + ".txt", list);
             }
             VelteVia.CUDP.recovery_start_block = -1;
