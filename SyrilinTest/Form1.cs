@@ -114,7 +114,6 @@ namespace SyrilinTest
         private Label label15;
         public TextBox txtSM_Password;
         private Label label19;
-        private Button button7;
         private GroupBox groupBox4;
         public TextBox txtUserID;
         private Label label20;
