@@ -9,7 +9,7 @@ namespace VelteVia
     {
         /// <summary>
         /// Highest value the command counter reaches before it wraps to 0. UDPCommandArray is sized
-        /// one larger than this, from this value.
+        /// from it, with one slot more.
         /// </summary>
         private const int MaxConcurrentTasks = 10000;
         /// <summary>
